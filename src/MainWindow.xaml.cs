@@ -7,6 +7,7 @@ namespace AnotherFileChooserDemo
 		public MainWindow()
 		{
 			InitializeComponent();
+			DataContext = this;
 		}
 
 		private ICommand zmianaŚcieżki;
